@@ -47,7 +47,7 @@ internal class Program
         int checkValue = 375;
         string expectedPassword = "p@s$w0rD";
         Console.WriteLine("Input password: ");
-        string input = Console.ReadLine();
+        string input = Console.ReadLine() ?? "";
         // Each byte becomes two hex digits, joined by spaces, so the eight-byte expected password
         // gives 8*2 + 7 = 23 characters.
         string hexInput = BitConverter.ToString(Encoding.Default.GetBytes(input)).Replace("-", " ");
